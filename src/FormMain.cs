@@ -84,7 +84,7 @@ namespace GetChromeDriver
 
                     wc.DownloadFile(
 
-                        "https://downloads.example/ChromeDriver/V"+ versionH + @"/chromedriver_win32.zip"
+                        System.Configuration.ConfigurationManager.AppSettings["DownloadBaseUrl"] + "ChromeDriver/V"+ versionH + @"/chromedriver_win32.zip"
                         , @"chromedriver_win32.zip"
                         );
 
