@@ -48,10 +48,10 @@ namespace GetChromeDriver
             {
 
                 // 更新中ダイアログを表示
+                FormMsg fmMsg = new FormMsg();
 
                 try
                 {
-                    FormMsg fmMsg = new FormMsg();
                     fmMsg.Show();
                     if (Directory.Exists(tmppath) == false) // ダウンロード先フォルダが存在しなかったら作成する。
                     {
@@ -153,6 +153,7 @@ namespace GetChromeDriver
                 }
                 catch
                 {
+                    fmMsg.Close();
                     System.Windows.Forms.MessageBox.Show(
                         "ご利用のChromeのバージョンに対応したchromedriverが見付かりませんでした。B\r\n "+
                         "https://support.example/ChromeDriverV115orNewer.html\r\n" +

@@ -15,9 +15,9 @@ check() {
     if eval "$2"; then passed=$((passed + 1)); echo "ok: $1"; else failed=$((failed + 1)); echo "NG: $1"; fi
 }
 
-# 名前が $1 の見えるウィンドウを待ち、その ID を出す
+# 名前が $1 の見えるウィンドウを待ち(tries 回まで)、その ID を出す
 win() {
-    for i in $(seq 100); do
+    for i in $(seq ${tries:-100}); do
         for w in $(xdotool search --onlyvisible --name . 2>/dev/null); do
             [ "$(xdotool getwindowname $w 2>/dev/null)" = "$1" ] && echo $w && return 0
         done
@@ -93,7 +93,7 @@ launch "" MyApp
 update
 press OK
 check "不明ではドライバーを置かない" "[ ! -e $app/chromedriver.exe ] && [ ! -e $home/SolreZo/MyApp/chromedriver_win32.zip ]"
-check "不明のあとも開いたまま" "! ended"
+check "不明のあとも開いたまま、更新中は閉じる" "! ended && ! tries=1 win 更新中"
 kill $pid
 
 echo "$passed passed, $failed failed"
