@@ -34,6 +34,10 @@ namespace GetChromeDriver
 
             string version = this.GetChromeVersion();
             MessageBox.Show("インストールされているChromeのバージョンは、\r\n" + version + "です。", "Chromeのバージョン", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (version == "不明") // Chromeが見付からなかったときは更新しない
+            {
+                return;
+            }
 
 
             string messagea = "このChromeのバージョン(" + version + ")に対応したchromedriverをダウンロードして更新しますか？";
@@ -63,6 +67,8 @@ namespace GetChromeDriver
                         catch
                         {
                             System.Windows.Forms.MessageBox.Show(tmppath + "フォルダが作成できませんでした。\r\n手動で作成し、再度実行してください。", "chromedriverの更新", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+                            fmMsg.Close();
+                            return;
                         }
                     }
 
@@ -80,13 +86,14 @@ namespace GetChromeDriver
 
 
                     Directory.SetCurrentDirectory(tmppath);
-                    WebClient wc = new System.Net.WebClient();
+                    using (WebClient wc = new System.Net.WebClient())
+                    {
+                        wc.DownloadFile(
 
-                    wc.DownloadFile(
-
-                        System.Configuration.ConfigurationManager.AppSettings["DownloadBaseUrl"] + "ChromeDriver/V"+ versionH + @"/chromedriver_win32.zip"
-                        , @"chromedriver_win32.zip"
-                        );
+                            System.Configuration.ConfigurationManager.AppSettings["DownloadBaseUrl"] + "ChromeDriver/V"+ versionH + @"/chromedriver_win32.zip"
+                            , @"chromedriver_win32.zip"
+                            );
+                    }
 
                    FileInfo ff = new FileInfo(tmppath + "chromedriver_win32.zip");
 
@@ -122,7 +129,7 @@ namespace GetChromeDriver
                     if(ver >= 115)
                     {
                         // chrmedriverファイルを exe dir上に 移動
-                        File.Copy(tmppath + @"\chromedriver-win32\" + chromefile, binpath + chromefile, true);
+                        File.Move(tmppath + @"\chromedriver-win32\" + chromefile, binpath + chromefile);
 
                     }
                     else
@@ -151,13 +158,13 @@ namespace GetChromeDriver
                     MessageBox.Show(messageb, "chromedriverの更新", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     this.Close();
                 }
-                catch
+                catch (Exception ex)
                 {
                     fmMsg.Close();
                     System.Windows.Forms.MessageBox.Show(
                         "ご利用のChromeのバージョンに対応したchromedriverが見付かりませんでした。B\r\n "+
                         "https://support.example/ChromeDriverV115orNewer.html\r\n" +
-                        "をご参照ください");
+                        "をご参照ください\r\n" + ex.Message);
                 }
             }
         }

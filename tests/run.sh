@@ -88,12 +88,12 @@ press OK
 check "小さい zip はドライバーを置かない" "[ ! -e $app/chromedriver.exe ] && [ -e $home/SolreZo/MyApp/chromedriver_win32.zip ]"
 check "小さい zip のあとも開いたまま" "! ended"
 
-# メッセージ B: Chrome が見付からない(不明)とダウンロードできない
-launch "" MyApp
+# メッセージ B: 公開されていないバージョンはダウンロードできない
+launch 122.0.6261.57 MyApp
 update
 press OK
-check "不明ではドライバーを置かない" "[ ! -e $app/chromedriver.exe ] && [ ! -e $home/SolreZo/MyApp/chromedriver_win32.zip ]"
-check "不明のあとも開いたまま、更新中は閉じる" "! ended && ! tries=1 win 更新中"
+check "公開されていないバージョンではドライバーを置かない" "[ ! -e $app/chromedriver.exe ] && [ ! -e $home/SolreZo/MyApp/chromedriver_win32.zip ]"
+check "公開されていないバージョンのあとも開いたまま、更新中は閉じる" "! ended && ! tries=1 win 更新中"
 kill $pid
 
 echo "$passed passed, $failed failed"
