@@ -198,25 +198,25 @@ namespace GetChromeDriver
             }
             Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine;
             Microsoft.Win32.RegistryKey subkey = key.OpenSubKey(
-                @"Software\" + osarch + "Google" + @"\Update\Clients");
+                @"Software\" + osarch + @"Google\Update\Clients");
 
             if (subkey == null)
             {
                 key = Microsoft.Win32.Registry.CurrentUser;
                 subkey = key.OpenSubKey(
-                    @"Software\" + osarch + "Google" + @"\Update\Clients");
+                    @"Software\" + osarch + @"Google\Update\Clients");
             }
             if (subkey == null)
             {
                 key = Microsoft.Win32.Registry.LocalMachine;
                 subkey = key.OpenSubKey(
-                    @"Software\Google" + @"\Update\Clients");
+                    @"Software\Google\Update\Clients");
             }
             if (subkey == null)
             {
                 key = Microsoft.Win32.Registry.CurrentUser;
                 subkey = key.OpenSubKey(
-                    @"Software\Google" + @"\Update\Clients");
+                    @"Software\Google\Update\Clients");
             }
             if (subkey != null)
             {
