@@ -232,8 +232,7 @@ namespace GetChromeDriver
                     }
                     if (isGoogleChrome)
                     {
-                        String chrome_ver = subkey.OpenSubKey(skey).GetValue("pv").ToString();
-                        return chrome_ver;
+                        return subkey.OpenSubKey(skey).GetValue("pv").ToString();
                     }
                 }
             }
