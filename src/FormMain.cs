@@ -244,12 +244,12 @@ namespace GetChromeDriver
         private void FormMain_Load(object sender, EventArgs e)
         {
             //コマンドライン引数を配列で取得
-            string[] CmNames = System.Environment.GetCommandLineArgs();
+            string[] cmdArgs = System.Environment.GetCommandLineArgs();
 
 
-            if (CmNames.Length == 2)
+            if (cmdArgs.Length == 2)
             {
-                appName = CmNames[1]; // 0 番目は 自分のファイル名
+                appName = cmdArgs[1]; // 0 番目は 自分のファイル名
                 return;
             }
 
